@@ -1,0 +1,58 @@
+using UnityEngine;
+
+//Ball//
+public class Ball : MonoBehaviour
+{
+	//Properties.
+	private string debugScriptName = "Ball";
+	private string ver = "4.1";
+	
+	public bool isDebug;
+	public float spd = 50;
+	
+	public float maxSpd = 100f;
+	
+	public GameObject cameraMountLookTarget;
+	
+	//Don't mess with these. Displays in console when exported...
+	#region confusing
+	void Start ()
+	{
+		if(isDebug)
+		{
+			Debug.Log (debugScriptName+": Loaded as version #"+ver);
+		}
+	}
+	
+	void FixedUpdate ()
+	{
+		if (Input.GetKey("w"))
+		{
+			// Relative force, so forward follows the ball's own rotation that a and d change.
+			rigidbody.AddRelativeForce(Vector3.forward*spd);
+		}
+
+		if (Input.GetKey("s"))
+		{
+			rigidbody.AddRelativeForce(Vector3.forward*-spd);
+		}
+
+		if (Input.GetKey("d"))
+		{
+			// Divides by the fixed step, so each physics tick turns spd/deltaTime degrees; with
+			// spd 50 and step 0.02 that is 2500 degrees.
+			transform.Rotate(Vector3.up*(spd/Time.deltaTime));//newRotation
+		}
+
+		if (Input.GetKey("a"))
+		{
+			transform.Rotate(Vector3.up*(-spd/Time.deltaTime));//newRotation
+		}
+	}
+	
+	void Update ()
+	{
+		
+	}
+	#endregion
+}
