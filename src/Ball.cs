@@ -39,14 +39,12 @@ public class Ball : MonoBehaviour
 
 		if (Input.GetKey("d"))
 		{
-			// Divides by the fixed step, so each physics tick turns spd/deltaTime degrees; with
-			// spd 50 and step 0.02 that is 2500 degrees.
-			transform.Rotate(Vector3.up*(spd/Time.deltaTime));//newRotation
+			transform.Rotate(Vector3.up*(spd*Time.deltaTime));//newRotation
 		}
 
 		if (Input.GetKey("a"))
 		{
-			transform.Rotate(Vector3.up*(-spd/Time.deltaTime));//newRotation
+			transform.Rotate(Vector3.up*(-spd*Time.deltaTime));//newRotation
 		}
 	}
 	

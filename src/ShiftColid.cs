@@ -5,7 +5,7 @@ public class ShiftColid : MonoBehaviour
 {
 	static float delayTime = 2;
 	string taged;
-	float delay;
+	float delay = delayTime;
 	public bool isActive = true;
 	// Use this for initialization
 	void Start ()
@@ -19,8 +19,6 @@ public class ShiftColid : MonoBehaviour
 	{
 		if(!isActive)//if touched already, delay for few seconds
 		{
-			// delay starts at 0, so the first reactivation happens roughly one frame after a
-			// touch; later ones wait delayTime seconds.
 			if(delay < 0)
 			{
 				isActive = true;
