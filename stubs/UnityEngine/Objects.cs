@@ -101,6 +101,8 @@ namespace UnityEngine
 		public AudioSource audio => GetComponent<AudioSource>();
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
+
+		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 	}
 
 	public class Behaviour : Component
