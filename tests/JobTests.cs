@@ -99,6 +99,7 @@ public class JobTests
 		var at = grenade.transform.position;
 		Near(new Vector3(-5, 9.9f, 0), at);
 		var velocity = grenade.GetComponent<Rigidbody>().velocity;
+		Assert.NotEqual(Quaternion.identity, grenade.transform.rotation);
 		var facing = grenade.transform.rotation * Vector3.forward;
 		var speed = velocity.x * facing.x + velocity.y * facing.y + velocity.z * facing.z;
 		Assert.InRange(speed, 500 * 0.02f, 1000 * 0.02f);
