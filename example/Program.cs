@@ -12,7 +12,7 @@ start.SendMessage("OnMouseEnter");
 Console.WriteLine("menu: pointer over Start, icon at " + Find("Icon(Clone)").transform.position);
 start.SendMessage("OnMouseExit");
 Scene.Frame();
-Console.WriteLine("menu: pointer off Start, icons left: " + Scene.objects.Count(o => o.name == "Icon(Clone)"));
+Console.WriteLine("menu: pointer off Start, icons left: " + Count("Icon(Clone)"));
 start.SendMessage("OnMouseDown");
 Console.WriteLine("menu: Start clicked, level " + Application.loadedLevel);
 
