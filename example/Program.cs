@@ -74,10 +74,11 @@ a.crusherPlate.SendMessage("OnTriggerEnter", a.player);
 Scene.Frame();
 var crusher = Find("Crusher(Clone)");
 Console.WriteLine("crusher plate: a box then the player step on, plate at " + a.crusherPlate.transform.position + ", crushers " + Count("Crusher(Clone)") + " at " + crusher.transform.position);
+crusher.SendMessage("OnTriggerEnter", a.player);
 crusher.SendMessage("OnTriggerEnter", a.box);
 crusher.SendMessage("OnTriggerEnter", a.player);
 a.crusherPlate.SendMessage("OnTriggerExit", a.player);
-Report("crusher hit a box then the player, plate back at " + a.crusherPlate.transform.position);
+Report("crusher hit the player, landed on a box, then the player walked in, plate back at " + a.crusherPlate.transform.position);
 Frames(60);
 Console.WriteLine("crusher: after its timeOut, crushers " + Count("Crusher(Clone)"));
 
@@ -103,11 +104,12 @@ while (a.resources.lives > 0)
 Scene.Frame();
 Console.WriteLine("crusher: re-entered until no lives left, lives " + a.resources.lives + ", icons " + Icons() + ", level " + Application.loadedLevel + ", kept: " + string.Join(" ", Scene.objects.Select(o => o.name)));
 
-// Level 2, game over: its scene holds another State and a quit button.
+// Level 2, game over: its scene holds another State, the score text and a quit button.
 Arena.Make<State>("State");
+var finalScore = Arena.Make<UnityEngine.UI.Text>("Score text", "score");
 var quit = Arena.Button("Quit", 0, true);
 Scene.Frame();
-Console.WriteLine("level 2: States " + Scene.objects.Count(o => o.GetComponent<State>() != null) + ", the first kept " + (State.state == a.state));
+Console.WriteLine("level 2: States " + Scene.objects.Count(o => o.GetComponent<State>() != null) + ", the first kept " + (State.state == a.state) + ", score text " + finalScore.text);
 quit.SendMessage("OnMouseDown");
 Console.WriteLine("level 2: Quit clicked, quitting " + Application.quitRequested + ", level " + Application.loadedLevel);
 return Application.quitRequested ? 0 : 1;

@@ -30,9 +30,12 @@ public class Crusher : MonoBehaviour
 			{
 				Debug.Log (debugScriptName+": Hit the player.");
 			}
-			// Sent every time the player enters the trigger, so re-entering before timeOut costs
-			// another life.
-			liveHolder.SendMessage("ModifyLives", -1);
+			// Sent every time the player enters the trigger until the crusher has touched anything
+			// else, so re-entering before it lands costs another life.
+			if(isLethal)
+			{
+				liveHolder.SendMessage("ModifyLives", -1);
+			}
 		}else
 		{
 			isLethal = false;//Doesn't hurt normal objects.

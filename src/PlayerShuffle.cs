@@ -15,15 +15,12 @@ public class PlayerShuffle : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Any other collider inside the trigger clears the flag, even while the player is still
-	/// inside.
+	/// Other colliders inside the trigger leave the flag alone; only the player's exit clears it.
 	/// </summary>
 	void OnTriggerStay(Collider col){
 
 	if (col.gameObject.tag == "Player") {			
 			hasPlayer = true;
-		} else {
-			hasPlayer = false;
 		}
 	
 	}

@@ -46,11 +46,15 @@ public class State : MonoBehaviour
 
 	}
 
+	void OnLevelWasLoaded(int level)
+	{
+		Start ();
+	}
+
 	// Use this for initialization
 	void Start ()
 	{
-		// Start runs once on the kept instance, so objects found here are not looked up again
-		// after a scene change.
+		// Runs again on the kept instance after each level load, so the new scene's objects are found.
 		shufSound = audio;
 		dir = Direction.yDown;
 		// Tag lookups return null or empty arrays when the scene lacks them; Update then needs

@@ -62,14 +62,15 @@ public class JobTests
 	}
 
 	[Fact]
-	public void CrusherSpawnsRaisedHurtsOnlyThePlayerAndTimesOut()
+	public void CrusherSpawnsRaisedHurtsThePlayerUntilItLandsAndTimesOut()
 	{
 		a.crusherPlate.SendMessage("OnTriggerEnter", a.player);
 		Scene.Frame();
 		var crusher = Scene.objects.Single(o => o.name == "Crusher(Clone)");
 		Near(new Vector3(5, 9.9f, 0), crusher.transform.position);
+		crusher.SendMessage("OnTriggerEnter", a.player);
+		Assert.Equal(2, a.resources.lives);
 		crusher.SendMessage("OnTriggerEnter", a.box);
-		Assert.Equal(3, a.resources.lives);
 		crusher.SendMessage("OnTriggerEnter", a.player);
 		Assert.Equal(2, a.resources.lives);
 		Frames(60);
@@ -127,6 +128,7 @@ public class JobTests
 	public void ShuffleZoneTellsWhetherThePlayerIsInside()
 	{
 		a.shuffle.SendMessage("OnTriggerStay", a.player);
+		a.shuffle.SendMessage("OnTriggerStay", a.box);
 		a.shuffle.SendMessage("OnTriggerExit", a.box);
 		Assert.True(a.shuffle.hasPlayer);
 		a.shuffle.SendMessage("OnTriggerExit", a.player);
@@ -234,9 +236,11 @@ public class JobTests
 		Assert.Equal("7", a.scoreText.text);
 		Application.LoadLevel(1);
 		Arena.Make<State>("State");
+		var text = Arena.Make<UnityEngine.UI.Text>("Score text", "score");
 		Scene.Frame();
-		Assert.Equal(new[] { a.state.gameObject }, Scene.objects);
+		Assert.Equal(new[] { a.state.gameObject, text.gameObject }, Scene.objects);
 		Assert.Same(a.state, State.state);
+		Assert.Equal("7", text.text);
 	}
 
 	static Vector3 Yaw(float degrees) =>

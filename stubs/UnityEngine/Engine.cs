@@ -11,12 +11,18 @@ namespace UnityEngine
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<GameObject> doomed = new List<GameObject>();
 
-		// Start once before a script's first update, FixedUpdate, Update, then the Destroys asked.
+		// OnLevelWasLoaded after a level load, Start once before a script's first update,
+		// FixedUpdate, Update, then the Destroys asked.
 		public static void Frame()
 		{
 			Time.time += Time.deltaTime;
 			var scripts = objects.Where(o => o.activeSelf && !doomed.Contains(o))
 				.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			if (Application.levelLoaded)
+			{
+				Application.levelLoaded = false;
+				scripts.ForEach(s => s.Call("OnLevelWasLoaded", Application.loadedLevel));
+			}
 			foreach (var script in scripts.Where(s => !s.started).ToList())
 			{
 				script.started = true;
@@ -37,6 +43,7 @@ namespace UnityEngine
 			Input.axes.Clear();
 			Time.time = 0;
 			Application.loadedLevel = 0;
+			Application.levelLoaded = false;
 			Application.quitRequested = false;
 		}
 	}
@@ -77,11 +84,14 @@ namespace UnityEngine
 	{
 		public static int loadedLevel;
 		public static bool quitRequested;
+		// The engine's part builds the level's objects before the next frame tells them it loaded.
+		internal static bool levelLoaded;
 
 		// No scene is loaded: the level is recorded and the objects not kept are destroyed.
 		public static void LoadLevel(int index)
 		{
 			loadedLevel = index;
+			levelLoaded = true;
 			Scene.objects.RemoveAll(o => !o.keptOnLoad);
 		}
 
