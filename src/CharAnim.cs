@@ -4,7 +4,7 @@ public class CharAnim : MonoBehaviour {
 	
 	Animator anim;
 	int jumpHash = Animator.StringToHash("Jump");
-	int runStateHash = Animator.StringToHash("Base Layer.Walk");
+	int walkStateHash = Animator.StringToHash("Base Layer.Walk");
 	
 	// Use this for initialization
 	void Start () {
@@ -18,7 +18,7 @@ public class CharAnim : MonoBehaviour {
 		
 		AnimatorStateInfo stateInfo = anim.GetCurrentAnimatorStateInfo(0);
 		// A jump is only triggered while the base layer is in the Walk state.
-		if(Input.GetKeyDown(KeyCode.Space) && stateInfo.nameHash == runStateHash)
+		if(Input.GetKeyDown(KeyCode.Space) && stateInfo.nameHash == walkStateHash)
 		{
 			anim.SetTrigger(jumpHash);
 		}
