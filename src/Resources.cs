@@ -54,8 +54,6 @@ public class Resources : MonoBehaviour
 		// Any count of zero or below loads scene index 2.
 		if(lives <= 0)
 		{
-			GameObject pObj = GameObject.FindGameObjectWithTag ("Player");
-		
 			Application.LoadLevel(2);
 		}
 	}
